@@ -1,0 +1,6 @@
+public struct TaskAtStartupType
+{
+    public string Name;
+    public bool Enabled;
+    public string Parameters;
+}
