@@ -385,7 +385,7 @@ class DriverIF
                     }
 
                 }
-                else if (ApolloCheckConfiguration(n, "APFP1") || ApolloCheckConfiguration(n, "APP2"))
+                else if (ApolloCheckConfiguration(n, "APP1") || ApolloCheckConfiguration(n, "APP2"))
                 {
                     Application = ApolloReadConfig();
                     info.CurrentlyInUse = "yes";
@@ -491,7 +491,7 @@ class DriverIF
         FindFileInPath findFileInPath = new FindFileInPath();
         string path;
         int res;
-        if (findFileInPath.SearchInPath("SelvelioIFGPS.dll", logbox, out path))
+        if (findFileInPath.SearchInPath("SinusIFGPS.dll", logbox, out path))
         {
             res = DiF.ICheckGPS(port, baud);
         }
@@ -508,7 +508,7 @@ class DriverIF
         FindFileInPath findFileInPath = new FindFileInPath();
         string path;
         int res;
-        if (findFileInPath.SearchInPath("SelvelioIFAGD.dll", logbox, out path))
+        if (findFileInPath.SearchInPath("SinusIFAGD.dll", logbox, out path))
         {
             res = DiF.ICheckAGD(port, baud);
         }
@@ -524,7 +524,7 @@ class DriverIF
         FindFileInPath findFileInPath = new FindFileInPath();
         string path;
         int res;
-        if (findFileInPath.SearchInPath("SelvelioIFVaisala.dll", logbox, out path))
+        if (findFileInPath.SearchInPath("SinusIFVaisala.dll", logbox, out path))
         {
             res = DiF.ICheckVaisala(port, baud);
         }
@@ -540,7 +540,7 @@ class DriverIF
         FindFileInPath findFileInPath = new FindFileInPath();
         string path;
         int res;
-        if (findFileInPath.SearchInPath("SelvelioIFReinhardt.dll", logbox, out path))
+        if (findFileInPath.SearchInPath("SinusIFReinhardt.dll", logbox, out path))
         {
             res = DiF.ICheckReinhardt(port);
         }
@@ -556,7 +556,7 @@ class DriverIF
         FindFileInPath findFileInPath = new FindFileInPath();
         string path;
         int res;
-        if (findFileInPath.SearchInPath("SelvelioIFThies.dll", logbox, out path))
+        if (findFileInPath.SearchInPath("SinusIFThies.dll", logbox, out path))
         {
             res = DiF.ICheckThies(port, baud);
         }
