@@ -71,7 +71,7 @@ int ReadMemory(unsigned int range, unsigned int offset, unsigned int length, uns
     int year = 2000, month = 0, day = 0, build = 0;
     float voltage;
     char descriptor[256];
-    unsigned int i;
+    unsigned int i, descriptor_length;
 
     if (opened == NULL)
         return 0;
@@ -108,8 +108,9 @@ int ReadMemory(unsigned int range, unsigned int offset, unsigned int length, uns
         descriptor[0] = 0;
         if (strcmp(opened->word[5], "none") != 0 && opened->word[5][0] != 0)
             snprintf(descriptor, sizeof descriptor, "\r\n<FD>\r\n\t<AnalogInput.001 LastCalib=\"%s\"/>\r\n</FD>\r\n", opened->word[5]);
+        descriptor_length = strlen(descriptor);
         for (i = 0; i < length; i++)
-            buffer[i] = offset - LAST_CALIB + i < strlen(descriptor) ? descriptor[offset - LAST_CALIB + i] : 0xFF;
+            buffer[i] = offset - LAST_CALIB + i < descriptor_length ? descriptor[offset - LAST_CALIB + i] : 0xFF;
     }
     return length;
 }
