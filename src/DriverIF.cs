@@ -150,7 +150,7 @@ class DriverIF
             res = DiF.IWriteMemory(0, 0x41 * BlockSize, BlockSize, BlockSize, wrbuf);
             if (res != BlockSize)
             {
-                while (DiF.IWriteMemory(0, 0x41 * BlockSize, BlockSize, BlockSize, wrbuf) != BlockSize && ln < 10)
+                while ((res = DiF.IWriteMemory(0, 0x41 * BlockSize, BlockSize, BlockSize, wrbuf)) != BlockSize && ln < 10)
                 {
                     ln++;
                     System.Threading.Thread.Sleep(20);
@@ -161,7 +161,7 @@ class DriverIF
             if(bootuptime > 0)
                 System.Threading.Thread.Sleep(bootuptime);
 
-            if(ln >= 20)
+            if(res != BlockSize)
                 return false;
             else
                 return true;
@@ -196,7 +196,7 @@ class DriverIF
                 System.Threading.Thread.Sleep(200);
             }
 
-            if (res != BlockSize || ln >= 5)
+            if (res != BlockSize)
             {
                 return false;
             }
