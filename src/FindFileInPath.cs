@@ -17,10 +17,10 @@ class FindFileInPath
             List<string> tmplist = new List<string>() { sr_32, sr_32 + "\\drivers", sr + "\\System32", sr + "\\System32\\drivers" };
 
             string paths = Environment.ExpandEnvironmentVariables("%path%");
-            string[] twobroken = paths.Split(new char[] { ';' });
-            foreach (string tw in twobroken)
+            string[] pathEntries = paths.Split(new char[] { ';' });
+            foreach (string pathEntry in pathEntries)
             {
-                tmplist.Add(tw);
+                tmplist.Add(pathEntry);
             }
             for (int i = 0; i < tmplist.Count; i++)
             {
