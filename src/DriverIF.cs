@@ -35,11 +35,7 @@ class DriverIF
     // The return value is the count of devices that have their DACL set properly
     public int ApolloSetDACL(int n)
     {
-        int Count = 0;
-
-        Count = DiF.ISetDeviceDacl(ref n);
-
-        return Count;
+        return DiF.ISetDeviceDacl(ref n);
     }
 
     private byte[] StringToByteArray(string str)
@@ -465,11 +461,10 @@ class DriverIF
         string foundPath;
         if (findFileInPath.SearchInPath("ISMASUSB.dll", logbox, out foundPath))
         {
-            int Index = n;
             StringBuilder buffer = new StringBuilder(255);
             try
             {
-                ret = DiF.IGetDevicePath(Index, buffer);
+                ret = DiF.IGetDevicePath(n, buffer);
                 path = buffer.ToString();
             }
             catch (Exception e)
